@@ -24,8 +24,7 @@ namespace AutoMate.Interpreter.API
         /// </summary>
         public void UpdateTopmostStepNumber(int StepNumber)
         {
-            RuntimeStackItem RSI = null;
-            if (Items.TryPeek(out RSI))
+            if (Items.TryPeek(out RuntimeStackItem RSI))
                 RSI.UpdateStepNumber(StepNumber);
         }
 
